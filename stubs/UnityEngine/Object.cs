@@ -187,10 +187,5 @@ namespace UnityEngine
         {
             offsets[name] = value;
         }
-
-        public Vector2 GetTextureOffset(string name)
-        {
-            return offsets[name];
-        }
     }
 }
