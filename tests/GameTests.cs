@@ -42,11 +42,9 @@ public class GameTests
         return scene[name].GetComponent<Text>();
     }
 
-    GameObject Spawn(string name)
+    void Spawn(string name)
     {
-        GameObject copy = GameObject.Instantiate(scene[name]);
-        copy.transform.position = new Vector3(-50, 0, 0);
-        return copy;
+        GameObject.Instantiate(scene[name]).transform.position = new Vector3(-50, 0, 0);
     }
 
     // The jobs
