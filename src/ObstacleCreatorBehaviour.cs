@@ -36,9 +36,9 @@ public class ObstacleCreatorBehaviour : MonoBehaviour
             }
             else
             {
-                GameObject obstacleClone = Instantiate(powerup);
-                obstacleClone.transform.parent = parent.transform;
-                obstacleClone.transform.position = transform.position;
+                GameObject powerupClone = Instantiate(powerup);
+                powerupClone.transform.parent = parent.transform;
+                powerupClone.transform.position = transform.position;
                 time = 0;
             }
         }
